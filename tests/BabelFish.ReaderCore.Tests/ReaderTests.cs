@@ -76,6 +76,11 @@ namespace BabelFish.ReaderCore.Tests
             Assert.Equal("Door entry", level2.SystemList.Single().UserDescription);
             Assert.Equal("Stair lights", level2.CollectionAux.AuxChannelList.Single().UserDescription);
             Assert.Equal("31", reader.GraphBus.GetReachableObjects(3).Single().ObjectId);
+            Bus building = reader.MhpMon.BuildingFunctions.BusList.Single();
+            Assert.Equal("Riser interface", building.CollectionInterface.InterfaceList.Single().UserDescription);
+            PlantObject panel = building.SystemList[0].CollectionObjectsList[0].ObjectList.Single();
+            Assert.Equal(("310", "Entrance panel"), (panel.IDItem, panel.DefaultDescription));
+            Assert.Equal("1", panel.KeyConfObjectListProperty.Single().keyParObjectListProperty.KeyParObjectHashtable["CAMERA"]);
         }
 
         [Fact]
