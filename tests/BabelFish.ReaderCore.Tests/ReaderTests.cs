@@ -77,10 +77,16 @@ namespace BabelFish.ReaderCore.Tests
             Assert.Equal("Stair lights", level2.CollectionAux.AuxChannelList.Single().UserDescription);
             Assert.Equal("31", reader.GraphBus.GetReachableObjects(3).Single().ObjectId);
             Bus building = reader.MhpMon.BuildingFunctions.BusList.Single();
-            Assert.Equal("Riser interface", building.CollectionInterface.InterfaceList.Single().UserDescription);
+            Interface riser = building.CollectionInterface.InterfaceList.Single();
+            Assert.Equal(("Riser interface", "300"), (riser.UserDescription, riser.IDItem));
             PlantObject panel = building.SystemList[0].CollectionObjectsList[0].ObjectList.Single();
             Assert.Equal(("310", "Entrance panel"), (panel.IDItem, panel.DefaultDescription));
             Assert.Equal("1", panel.KeyConfObjectListProperty.Single().keyParObjectListProperty.KeyParObjectHashtable["CAMERA"]);
+
+            reader.ReadXML(Apartment);
+            Assert.Null(reader.MhpMon);
+            Assert.Null(reader.GraphBus.GetReachableObjects(3));
+            Assert.Equal(5, Assert.Throws<BTException>(() => Read(Apartment, Apartment)).Code);
         }
 
         [Fact]
@@ -137,6 +143,8 @@ namespace BabelFish.ReaderCore.Tests
             Assert.Null(filters.FilterBusIds);
             filters.CreateFilter(WritePlant(xml), true);
             Assert.Equal(new[] { 6 }, filters.FilterBusIds);
+            filters.CreateFilter("<FILTER><BUS><ID>7</ID></BUS></FILTER>", false);
+            Assert.Null(filters.FilterRoomIds);
 
             BTException e = Assert.Throws<BTException>(() => filters.CreateFilter("<FILTER><BUS><ID>x</ID></BUS></FILTER>", false));
             Assert.Equal(2, e.Code);

@@ -26,6 +26,7 @@ namespace calravia.common.babelfishreader.core
         {
             try
             {
+                RemoveFilter();
                 XDocument xDocument = null;
                 XmlReaderSettings settings = new XmlReaderSettings();
                 settings.DtdProcessing = DtdProcessing.Ignore;

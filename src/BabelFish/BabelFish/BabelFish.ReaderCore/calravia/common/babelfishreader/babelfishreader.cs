@@ -40,6 +40,7 @@ namespace calravia.common.babelfishreader{
         // the first file is the apartment (type 1), a second one the building (type 2)
         public void ReadXML(params string[] xmlFileNames) {
             xmlConfigurationManager.parseType1(xmlFileNames[0]);
+            xmlConfigurationManager.MhpMon = null;
             if (xmlFileNames.Length > 1) {
                 xmlConfigurationManager.parseType2(xmlFileNames[1]);
             }

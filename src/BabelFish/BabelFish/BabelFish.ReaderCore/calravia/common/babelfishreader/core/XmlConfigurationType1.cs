@@ -77,6 +77,10 @@ namespace calravia.common.babelfishreader.core {
                     throw new BTException((int)babelfishreader.babelfishreaderException.CHECK_XMLPARSERTYPE,
                         babelfishutil.RM.GetString("babelfishreader.core.parse.xmlParserTypeError"));
                 }
+            } else if (val != 2) {
+                BFLog.Log("[babelfishreader][checkType] XML Parser Type Error");
+                throw new BTException((int)babelfishreader.babelfishreaderException.CHECK_XMLPARSERTYPE,
+                    babelfishutil.RM.GetString("babelfishreader.core.parse.xmlParserTypeError"));
             }
         }
     }
