@@ -41,7 +41,7 @@ namespace calravia.common.babelfishreader.core
             catch (Exception e)
             {
                 BFLog.LogException("[babelfishreader][GraphBus.Create]", e);
-                throw new BTException(10,
+                throw new BTException((int)babelfishutil.BFExceptionsCode.SupportStructuresSettingError,
                   babelfishutil.RM.GetString("babelfishreader.core.parse.supportStructuresSettingError"));
             }
         }
@@ -88,7 +88,7 @@ namespace calravia.common.babelfishreader.core
             catch (Exception e)
             {
                 BFLog.LogException("[babelfishreader][GraphBus.GetReachableObjects]", e);
-                throw new BTException(0,
+                throw new BTException((int)babelfishutil.BFExceptionsCode.GeneralError,
                     babelfishutil.RM.GetString("babelfishreader.core.general.error"));
             }
         }
@@ -121,7 +121,7 @@ namespace calravia.common.babelfishreader.core
             catch (Exception e)
             {
                 BFLog.LogException("[babelfishreader][GraphBus.GetLinkedBuses]", e);
-                throw new BTException(0,
+                throw new BTException((int)babelfishutil.BFExceptionsCode.GeneralError,
                     babelfishutil.RM.GetString("babelfishreader.core.general.error"));
             }
         }
@@ -269,7 +269,7 @@ namespace calravia.common.babelfishreader.core
             catch (Exception e)
             {
                 BFLog.LogException("[babelfishreader][GraphBus.scanBusLevel2]", e);
-                throw new BTException(10,
+                throw new BTException((int)babelfishutil.BFExceptionsCode.SupportStructuresSettingError,
                     babelfishutil.RM.GetString("babelfishreader.core.parse.supportStructuresSettingError"));
             }
         }

@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Linq;
 using System.IO;
 using CalraVia.Core.Exceptions;
+using calravia.common.babelfishreader.util;
 
 namespace calravia.common.babelfishreader.core
 {
@@ -107,7 +108,7 @@ namespace calravia.common.babelfishreader.core
             {
                 if (e is BTException)
                     throw e;
-                throw new BTException(2);
+                throw new BTException((int)babelfishutil.BFExceptionsCode.XMLParserParseError);
             }       
         }
 

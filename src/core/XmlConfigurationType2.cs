@@ -41,13 +41,13 @@ namespace calravia.common.babelfishreader.core
 				catch (Exception e)
 				{
 					this.BFLog.LogException("[babelfishreader][parse] Parse Type2 Error", e);
-					throw new BTException(2, babelfishutil.RM.GetString("babelfishreader.core.parse.xmlParsingError", xmlFileName));
+					throw new BTException((int)babelfishreader.babelfishreaderException.PARSE_XML, babelfishutil.RM.GetString("babelfishreader.core.parse.xmlParsingError", xmlFileName));
 				}
 			}
 			else
 			{
 				BFLog.Log("[babelfishreader][parse]", "File not exists: {0}", xmlFileName);
-				throw new BTException(1, babelfishutil.RM.GetString("babelfishreader.core.parse.fileNotExists", xmlFileName));
+				throw new BTException((int)babelfishreader.babelfishreaderException.FILE_NOT_EXISTS, babelfishutil.RM.GetString("babelfishreader.core.parse.fileNotExists", xmlFileName));
 			}
 		}
 
