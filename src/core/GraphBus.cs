@@ -134,7 +134,6 @@ namespace calravia.common.babelfishreader.core
             if (mhpApp.ApartmentFunctions != null && mhpApp.ApartmentFunctions.BusList != null)
             {
                 length = mhpApp.ApartmentFunctions.BusList.Count;
-                busApartment = new Bus[length];
                 busApartment = mhpApp.ApartmentFunctions.BusList.ToArray();
             }
             return length;
@@ -163,7 +162,7 @@ namespace calravia.common.babelfishreader.core
             {
                 if (busApartment[i].CollectionInterface != null)
                 {
-                    foreach (calravia.common.babelfishreader.parse.Interface tmpInterface in busApartment[i].CollectionInterface.InterfaceList)
+                    foreach (Interface tmpInterface in busApartment[i].CollectionInterface.InterfaceList)
                     {
                         setMatrixToExamine(i, tmpInterface.BusIn, tmpInterface.BusOut, tmpInterface);
                     }
@@ -196,7 +195,7 @@ namespace calravia.common.babelfishreader.core
         {
         }
 
-        private void setMatrixToExamine(int currBus, String busIn, String busOut, calravia.common.babelfishreader.parse.Interface iface)
+        private void setMatrixToExamine(int currBus, String busIn, String busOut, Interface iface)
         {
             int indBusIn = sameBusId(currBus, busIn) ? currBus : findBusId(busIn);
             if (indBusIn < 0)

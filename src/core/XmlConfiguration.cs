@@ -65,7 +65,7 @@ namespace calravia.common.babelfishreader.core {
             }
             int val = 0;
             try {
-                val = int.Parse((type));
+                val = int.Parse(type);
             } catch (Exception e) {
                 BFLog.LogException("[babelfishreader][checkType]", e);
                 throw new BTException((int)babelfishreader.babelfishreaderException.CHECK_XMLPARSERTYPE,

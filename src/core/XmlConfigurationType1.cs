@@ -40,7 +40,7 @@ namespace calravia.common.babelfishreader.core {
 
 		private void SetDigester()
 		{
-            digester = new DotnetPark.Commons.NDigester.Digester();
+            digester = new Digester();
 
             //Padre
             digester.AddObjectCreate("PLANT_PROJECT", typeof (MyHomeType1));

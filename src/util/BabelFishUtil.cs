@@ -2,6 +2,7 @@ using System;
 
 using System.IO;
 using System.Reflection;
+using CalraVia.Core.Resources;
 
 
 
@@ -43,9 +44,9 @@ namespace calravia.common.babelfishreader.util
 		public const string KEY_CONF_SUBTYPE_NOTEXIST = "not exist";
 		public const int GROUP_MAX_NUM = 10; //numero massimo di gruppi
 
-		private static CalraVia.Core.Resources.TxtResourceManager _rm;
+		private static TxtResourceManager _rm;
 
-		public static CalraVia.Core.Resources.TxtResourceManager RM
+		public static TxtResourceManager RM
 		{
 			get { return babelfishutil._rm; }
 			set { babelfishutil._rm = value; }
@@ -53,7 +54,7 @@ namespace calravia.common.babelfishreader.util
 
 		internal static void InitResourceManager(string lang)
 		{
-			string path=System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
+			string path=Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 			RM = InitLanguage("BabelFish.ReaderCore.Resources", string.Format("BabelFish.ReaderCore.strings.{0}", lang), lang, path);
 		}
@@ -77,14 +78,13 @@ namespace calravia.common.babelfishreader.util
 		/// <returns>
 		///		Oggetto di tipo <see cref="TxtResourceManager"/> caricato.
 		/// </returns>
-		public static CalraVia.Core.Resources.TxtResourceManager InitLanguage(string resourceAssemblyName, string resourceFullName, string currentLang, string codeBase)
+		public static TxtResourceManager InitLanguage(string resourceAssemblyName, string resourceFullName, string currentLang, string codeBase)
 		{
-			string CODEBASE = System.IO.Path.Combine(codeBase, resourceAssemblyName + ".dll");
+			string assemblyPath = Path.Combine(codeBase, resourceAssemblyName + ".dll");
 
-			System.Reflection.Assembly props_assembly = System.Reflection.Assembly.LoadFrom(CODEBASE);
+			Assembly resourceAssembly = Assembly.LoadFrom(assemblyPath);
 
-			CalraVia.Core.Resources.TxtResourceManager rm_ = new global::CalraVia.Core.Resources.TxtResourceManager(resourceFullName, props_assembly);
-			return rm_;
+			return new TxtResourceManager(resourceFullName, resourceAssembly);
 		}
 
 		public enum BFExceptionsCode
