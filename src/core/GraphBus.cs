@@ -11,9 +11,9 @@ namespace calravia.common.babelfishreader.core
 {
     public class GraphBus
     {
-        private const int CELL_DISCONNETTED = 0;
-        private const int CELL_CONNETTED = 1;
-        private const int CELL_CONNETTED_TO_EXAMINE = -1;
+        private const int CELL_DISCONNECTED = 0;
+        private const int CELL_CONNECTED = 1;
+        private const int CELL_CONNECTED_TO_EXAMINE = -1;
         private const String BUS_LEVEL2_STR = "2";
 
         private MyHomeType1 mhpApp = null;
@@ -62,10 +62,10 @@ namespace calravia.common.babelfishreader.core
                 if (idxBus < 0) return null;
                 List<calravia.common.babelfishreader.parse.Object> reachObjectList = new List<calravia.common.babelfishreader.parse.Object>();
 
-                //go through teh row that describe the connection with other buses
+                //go through the row that describe the connection with other buses
                 for (int i = 0; i < busApartment.Length; i++)
                 {
-                    if ((matrixConn[idxBus, i] == CELL_CONNETTED) && busApartment[i].SystemList != null)
+                    if ((matrixConn[idxBus, i] == CELL_CONNECTED) && busApartment[i].SystemList != null)
                     {
                         foreach (calravia.common.babelfishreader.parse.System system in busApartment[i].SystemList)
                         {
@@ -109,10 +109,10 @@ namespace calravia.common.babelfishreader.core
                 if (idxBus < 0) return null;
                 List<Bus> linkBusList = new List<Bus>();
 
-                //go through teh row that describe the connection with other buses
+                //go through the row that describe the connection with other buses
                 for (int i = 0; i < busApartment.Length; i++)
                 {
-                    if (matrixConn[idxBus, i] == CELL_CONNETTED)
+                    if (matrixConn[idxBus, i] == CELL_CONNECTED)
                         linkBusList.Add(busApartment[i]);
                 }
                 if (linkBusList.Count <= 0) linkBusList = null;
@@ -146,12 +146,12 @@ namespace calravia.common.babelfishreader.core
             {
                 for (int j = 0; j < length; j++)
                 {
-                    matrixConn[i, j] = CELL_DISCONNETTED;
+                    matrixConn[i, j] = CELL_DISCONNECTED;
                 }
             }
             for (int i = 0; i < length; i++)
             {
-                matrixConn[i, i] = CELL_CONNETTED;
+                matrixConn[i, i] = CELL_CONNECTED;
             }
         }
 
@@ -180,11 +180,11 @@ namespace calravia.common.babelfishreader.core
                 {
                     for (int y = 0; y < matrixConn.GetLength(1); y++)
                     {
-                        if (matrixConn[x, y] == CELL_CONNETTED_TO_EXAMINE)
+                        if (matrixConn[x, y] == CELL_CONNECTED_TO_EXAMINE)
                         {
                             examine = true;
-                            matrixConn[x, y] = CELL_CONNETTED;
-                            verifyDisconneted(x, y);
+                            matrixConn[x, y] = CELL_CONNECTED;
+                            verifyDisconnected(x, y);
                         }
                     }
                 }
@@ -209,21 +209,21 @@ namespace calravia.common.babelfishreader.core
                 BFLog.Log("busOUT not found {0}", busOut);
                 return;
             }
-            matrixConn[indBusIn, indBusOut] = CELL_CONNETTED_TO_EXAMINE;
-            matrixConn[indBusOut, indBusIn] = CELL_CONNETTED_TO_EXAMINE;
+            matrixConn[indBusIn, indBusOut] = CELL_CONNECTED_TO_EXAMINE;
+            matrixConn[indBusOut, indBusIn] = CELL_CONNECTED_TO_EXAMINE;
         }
 
-        private void verifyDisconneted(int curCellRow, int curCellCol)
+        private void verifyDisconnected(int curCellRow, int curCellCol)
         {
             for (int i = 0; i < matrixConn.GetLength(1); i++)
             {
-                if (matrixConn[curCellRow, i] == CELL_DISCONNETTED &&
+                if (matrixConn[curCellRow, i] == CELL_DISCONNECTED &&
                 (
-                   (matrixConn[curCellCol, i] == CELL_CONNETTED) ||
-                   (matrixConn[curCellCol, i] == CELL_CONNETTED_TO_EXAMINE)
+                   (matrixConn[curCellCol, i] == CELL_CONNECTED) ||
+                   (matrixConn[curCellCol, i] == CELL_CONNECTED_TO_EXAMINE)
                 ))
                 {
-                    matrixConn[curCellRow, i] = CELL_CONNETTED_TO_EXAMINE;
+                    matrixConn[curCellRow, i] = CELL_CONNECTED_TO_EXAMINE;
                 }
             }
         }
