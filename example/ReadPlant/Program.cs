@@ -13,6 +13,11 @@ namespace ReadPlant
     {
         public static int Main(string[] args)
         {
+            if (args.Length == 0)
+            {
+                Console.WriteLine("Usage: ReadPlant <apartment.xml> [building.xml]");
+                return 1;
+            }
             babelfishreader reader = new babelfishreader("en", new Logger());
             try
             {

@@ -44,8 +44,8 @@ namespace calravia.common.babelfishreader.parse
 
         public void AddKeyConfObject(KeyConfObject item)
         {
-            keyConfObjectList.Add(item);
             keyConfObjectHashtable.Add(item.KeyConf, item.KeyValue);
+            keyConfObjectList.Add(item);
         }
 
         public String getKeyConfValue(String keyConf) {

@@ -159,6 +159,9 @@ namespace BabelFish.ReaderCore.Tests
             light.setKeyConfValue("A", "x");
             Assert.Equal(7, light.getIntKeyConfValue("A", 7));
             Assert.Equal(1, light.getIntKeyConfValue("ID_ROOM", 7));
+            int keys = light.KeyConfObjectListProperty.Count;
+            Assert.Throws<System.ArgumentException>(() => light.AddKeyConfObject(new KeyConfObject("ID_ROOM", "2")));
+            Assert.Equal(keys, light.KeyConfObjectListProperty.Count);
             foreach (string yes in new[] { "1", "si", "s", "sì", "true", "Y", " yes " })
             {
                 light.setKeyConfValue("G1", yes);
